@@ -213,6 +213,14 @@ namespace TEMPer232U
             double maxalart;
             double minalart;
             
+            // The limits are accepted only when jugeNumber returns 0 for both boxes. If both
+            // return 1, the user is asked for a number. Any mixed result gets the general check
+            // message.
+            if (helps.jugeNumber(tBx_setMaxAlart.Text.ToString()) == 0 && helps.jugeNumber(tBx_setMinAlart.Text.ToString()) == 0)//
+            {
+                try
+                {
+                    // Converted only once both boxes have passed the check above.
              if (Settings.Default.isCF == true)
             {
                 maxalart = Convert.ToDouble(tBx_setMaxAlart.Text.ToString());
@@ -222,13 +230,6 @@ namespace TEMPer232U
                  maxalart = ((Convert.ToDouble(tBx_setMaxAlart.Text) - 32) / 1.8);
                  minalart = ((Convert.ToDouble(tBx_setMinAlart.Text) - 32) / 1.8);
             }
-            // The limits are accepted only when jugeNumber returns 0 for both boxes. If both
-            // return 1, the user is asked for a number. Any mixed result gets the general check
-            // message.
-            if (helps.jugeNumber(tBx_setMaxAlart.Text.ToString()) == 0 && helps.jugeNumber(tBx_setMinAlart.Text.ToString()) == 0)//
-            {
-                try
-                {
                     if (tBx_setMaxAlart.Text.Trim() == "" || tBx_setMinAlart.Text.Trim() == "")
                     {
                         if (Settings.Default.utils == 0)

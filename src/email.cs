@@ -53,7 +53,7 @@ namespace TEMPer232U
             if (i > 60 && i <= 120) {
                 j = (i-60) * 60  ;
             }
-            if (i > 120 && i <180)
+            if (i > 120 && i <= 180)
             {
                 j = (i-120) * 60*60;
             }
@@ -66,7 +66,9 @@ namespace TEMPer232U
         {
             // 邮件对象
             MailMessage mail = new MailMessage();
-
+            // A malformed address throws here too, and counts as a failed send.
+            try
+            {
             // 发件人
             string str_sendaddress = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();
             // 发件人Email密码
@@ -92,9 +94,6 @@ namespace TEMPer232U
             // 邮件服务器
             SmtpClient smtpclient = new SmtpClient();
 
-            // 指定发送时使用的凭据。
-            smtpclient.UseDefaultCredentials = true;
-
             // 指定邮件传输用于的服务器的名称
             smtpclient.Host = Settings.Default.popsmtp;
 
@@ -111,11 +110,7 @@ namespace TEMPer232U
                 smtpclient.EnableSsl = true;
             }
          
-            try
-            {       
-                // This must come after UseDefaultCredentials = true, because setting that flag
-                // replaces Credentials; assigning here last makes the sender's name and password
-                // the ones used.
+                // The sender's name and password are the credentials used.
                 smtpclient.Credentials = new System.Net.NetworkCredential(str_sendaddress, str_sendpassword);//如果verifying user credentials ,那么就需要用这个方法
                 // 发送邮件
                 smtpclient.Send(mail);
@@ -368,10 +363,10 @@ namespace TEMPer232U
             try
             {
                 // All five of sender name, server, first recipient, password and domain must be
-                // non-empty. If any is missing, every timer stops and every mode is unchecked;
-                // unchecking fires those boxes' CheckedChanged handlers.
+                // non-empty, and the recipient must have an @. Otherwise every timer stops and every
+                // mode is unchecked; unchecking fires those boxes' CheckedChanged handlers.
                 if (tbx_sendEMailName.Text != "" && textBox4.Text != "" && tbx_receviceEmailName.Text != ""
-                    && tbx_sendEMailPassword.Text != "" && textBox5.Text != "")
+                    && tbx_sendEMailPassword.Text != "" && textBox5.Text != "" && helps.validAtSym(tbx_receviceEmailName.Text.Trim()))
                 {
                     if (helps.validAtSym(tbx_receviceEmailName.Text.Trim()))
                     {
@@ -563,8 +558,8 @@ namespace TEMPer232U
         {
             if (checkBox_AlarmSend.Checked)
             {
-                // The alarm mode is refused and unchecked whenever IsStartAlart is true.
-                if (Settings.Default.IsStartAlart)
+                // The alarm mode is refused and unchecked while the alarm is off.
+                if (!Settings.Default.IsStartAlart)
                 {
                     if (Settings.Default.utils == 1)
                     {
