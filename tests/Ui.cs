@@ -23,7 +23,7 @@ namespace TEMPer232U.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly string Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "temper-test-" + Guid.NewGuid().ToString("N"));
 
-        public Ui()
+        public Ui(Action setup = null)
         {
             Settings.Default.Reset();
             Settings.Default.sPath = Dir;
@@ -31,9 +31,28 @@ namespace TEMPer232U.Tests
             Sensor(20, 40);
             Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
             TEMPer2.set = TEMPer2.Cal = TEMPer2.color = TEMPer2.language = false;
+            if (setup != null) setup();
             Main = new TEMPer2();
             Main.Show();
+            // Readings are taken by Read(), one a call; J0 lets the timer take them.
+            Timer.Enabled = false;
             Pump(() => false, 100);
+        }
+
+        public System.Windows.Forms.Timer Timer
+        {
+            get { return Get<System.Windows.Forms.Timer>(Main, "timer_read"); }
+        }
+
+        /// <summary>One tick of the main window's reading timer.</summary>
+        public void Read()
+        {
+            Raise(Timer, "OnTick", EventArgs.Empty);
+        }
+
+        public string[] Log
+        {
+            get { return Main.richTextBox_log.Lines.Where(l => l != "").ToArray(); }
         }
 
         public void Dispose()
