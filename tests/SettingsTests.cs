@@ -12,11 +12,6 @@ namespace TEMPer232U.Tests
 {
     public class SettingsTests
     {
-        static T C<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void J5_open_shows_every_saved_value()
         {
@@ -28,16 +23,16 @@ namespace TEMPer232U.Tests
             }))
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
-                Assert.Equal(ui.Dir, C<TextBox>(s, "tBx_fileName").Text);
-                Assert.True(C<RadioButton>(s, "radioButton_cvs").Checked);
+                Assert.Equal(ui.Dir, Ui.C<TextBox>(s, "tBx_fileName").Text);
+                Assert.True(Ui.C<RadioButton>(s, "radioButton_cvs").Checked);
                 Assert.Equal(new[] { "5", "3", "7", "/a.wav", "86", "50", "1.50" },
                     new[] { "tbx_filesizenumber", "textBox_invalTime", "txtSizeNum", "txtSound", "tBx_setMaxAlart", "tBx_setMinAlart", "tbx_calibration" }
-                    .Select(n => C<TextBox>(s, n).Text));
-                Assert.True(C<RadioButton>(s, "radbtn1").Checked);
-                Assert.True(C<RadioButton>(s, "radioButton_Fahrenheit").Checked);
-                Assert.Equal(Color.Blue.ToArgb(), C<TextBox>(s, "txtColor").BackColor.ToArgb());
-                Assert.True(C<RadioButton>(s, "rdlan2").Checked);
-                Assert.False(C<CheckBox>(s, "checkBox1").Checked);
+                    .Select(n => Ui.C<TextBox>(s, n).Text));
+                Assert.True(Ui.C<RadioButton>(s, "radbtn1").Checked);
+                Assert.True(Ui.C<RadioButton>(s, "radioButton_Fahrenheit").Checked);
+                Assert.Equal(Color.Blue.ToArgb(), Ui.C<TextBox>(s, "txtColor").BackColor.ToArgb());
+                Assert.True(Ui.C<RadioButton>(s, "rdlan2").Checked);
+                Assert.False(Ui.C<CheckBox>(s, "checkBox1").Checked);
                 Assert.Equal(0, Settings.Default.radioCheked);
                 Assert.False(Settings.Default.isCF);
             }
@@ -49,9 +44,9 @@ namespace TEMPer232U.Tests
             using (var ui = new Ui())
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
-                C<RadioButton>(s, "radioButton_cvs").Checked = true;
+                Ui.C<RadioButton>(s, "radioButton_cvs").Checked = true;
                 Assert.Equal(0, Settings.Default.radioCheked);
-                C<RadioButton>(s, "radioButton_txt").Checked = true;
+                Ui.C<RadioButton>(s, "radioButton_txt").Checked = true;
                 Assert.Equal(1, Settings.Default.radioCheked);
             }
         }
@@ -62,8 +57,8 @@ namespace TEMPer232U.Tests
             using (var ui = new Ui())
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
-                var boxes = new[] { "tbx_filesizenumber", "textBox_invalTime", "txtSizeNum" }.Select(n => C<TextBox>(s, n)).ToArray();
-                var save = C<Button>(s, "btn_savefilenumber");
+                var boxes = new[] { "tbx_filesizenumber", "textBox_invalTime", "txtSizeNum" }.Select(n => Ui.C<TextBox>(s, n)).ToArray();
+                var save = Ui.C<Button>(s, "btn_savefilenumber");
                 foreach (var typed in new[] { new[] { "10", "2", "0" }, new[] { "x", "y", "5" }, new[] { "10", "x", "5" }, new[] { "10", "2", "50" } })
                 {
                     for (int i = 0; i < 3; i++) boxes[i].Text = typed[i];
@@ -80,14 +75,14 @@ namespace TEMPer232U.Tests
             using (var ui = new Ui(() => Settings.Default.isCF = false))
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
-                var max = C<TextBox>(s, "tBx_setMaxAlart");
-                var min = C<TextBox>(s, "tBx_setMinAlart");
-                C<RadioButton>(s, "radbtn1").Checked = true;
+                var max = Ui.C<TextBox>(s, "tBx_setMaxAlart");
+                var min = Ui.C<TextBox>(s, "tBx_setMinAlart");
+                Ui.C<RadioButton>(s, "radbtn1").Checked = true;
                 foreach (var typed in new[] { new[] { "50", "86" }, new[] { "", "50" }, new[] { "hot", "cold" }, new[] { "86", "50" } })
                 {
                     max.Text = typed[0];
                     min.Text = typed[1];
-                    ui.Answering(() => Ui.Click(C<Button>(s, "btn_setting_OK")));
+                    ui.Answering(() => Ui.Click(Ui.C<Button>(s, "btn_setting_OK")));
                 }
                 Assert.Equal(new[] { "The TQS greater than HYST.", "Please check your enter.", "Please enter a number.", "update success！" }, ui.Messages);
                 Assert.Equal(30, Settings.Default.maxAlart, 6);
@@ -102,11 +97,11 @@ namespace TEMPer232U.Tests
             using (var ui = new Ui())
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
-                var box = C<TextBox>(s, "tbx_calibration");
+                var box = Ui.C<TextBox>(s, "tbx_calibration");
                 foreach (var typed in new[] { "9", "abc", "1.5" })
                 {
                     box.Text = typed;
-                    ui.Answering(() => Ui.Click(C<Button>(s, "btn_applyCalibration")));
+                    ui.Answering(() => Ui.Click(Ui.C<Button>(s, "btn_applyCalibration")));
                 }
                 Assert.Equal(new[] { "The digit must between 8 and -8.", "Please enter a number.", "Succeed" }, ui.Messages);
                 Assert.Equal(24, EvleNo.Offset);
@@ -127,7 +122,7 @@ namespace TEMPer232U.Tests
                 ui.Read();
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
                 Assert.Equal(1, ui.Main.curvedata.axTChart1.Series(0).Count);
-                C<RadioButton>(s, "radioButton_Fahrenheit").Checked = true;
+                Ui.C<RadioButton>(s, "radioButton_Fahrenheit").Checked = true;
                 Assert.False(Settings.Default.isCF);
                 Assert.Equal(0, ui.Main.curvedata.axTChart1.Series(0).Count);
                 Assert.Equal(0, ui.Main.curvedata.axTChart2.Series(0).Count);
@@ -141,7 +136,7 @@ namespace TEMPer232U.Tests
             {
                 var email = ui.Open<Email>("emailToolStripMenuItem");
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
-                C<RadioButton>(s, "rdlan1").Checked = true;
+                Ui.C<RadioButton>(s, "rdlan1").Checked = true;
                 Assert.Equal(0, Settings.Default.utils);
                 Assert.Equal("zh-CHS", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
                 Assert.True(s.IsDisposed);
@@ -150,7 +145,7 @@ namespace TEMPer232U.Tests
                 Assert.Equal("邮件", email.Text);
                 s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
                 Assert.Equal("设置", s.Text);
-                C<RadioButton>(s, "rdlan2").Checked = true;
+                Ui.C<RadioButton>(s, "rdlan2").Checked = true;
                 Assert.Equal(1, Settings.Default.utils);
                 Assert.Equal("Settings", Ui.Get<ToolStripMenuItem>(ui.Main, "settingToolStripMenuItem").Text);
                 Assert.Equal("Settings", ui.Open<TEMPer_Setting>("settingToolStripMenuItem").Text);
@@ -164,11 +159,11 @@ namespace TEMPer232U.Tests
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
                 string exe = Application.ExecutablePath;
-                C<CheckBox>(s, "checkBox1").Checked = true;
+                Ui.C<CheckBox>(s, "checkBox1").Checked = true;
                 Assert.True(Settings.Default.systemStar);
                 var run = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 Assert.Equal(exe, run.GetValue(exe));
-                C<CheckBox>(s, "checkBox1").Checked = false;
+                Ui.C<CheckBox>(s, "checkBox1").Checked = false;
                 Assert.False(Settings.Default.systemStar);
                 run = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 Assert.Equal("False", run.GetValue(exe));
@@ -198,11 +193,11 @@ namespace TEMPer232U.Tests
                 var dialog = Ui.Get<FolderBrowserDialog>(s, "folderBrowserDialog1");
                 string picked = Directory.CreateDirectory(Path.Combine(ui.Dir, "picked")).FullName;
                 Ui.WhenShown(dialog, f => { dialog.SelectedPath = picked; Ui.Click(Ui.Get<Button>(dialog, "okButton")); });
-                Ui.Click(C<Button>(s, "btn_selectFileName"));
-                Assert.Equal(picked, C<TextBox>(s, "tBx_fileName").Text);
+                Ui.Click(Ui.C<Button>(s, "btn_selectFileName"));
+                Assert.Equal(picked, Ui.C<TextBox>(s, "tBx_fileName").Text);
                 Assert.Equal(picked, Settings.Default.sPath);
                 Ui.WhenShown(dialog, f => Ui.Click(Ui.Get<Button>(dialog, "cancelButton")));
-                Ui.Click(C<Button>(s, "btn_selectFileName"));
+                Ui.Click(Ui.C<Button>(s, "btn_selectFileName"));
                 Assert.Equal(picked, Settings.Default.sPath);
             }
         }
@@ -215,10 +210,10 @@ namespace TEMPer232U.Tests
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
                 var dialog = Ui.Get<ColorDialog>(s, "colorDialog1");
                 Ui.WhenShown(dialog, f => { dialog.Color = Color.Red; Ui.Click(Ui.Get<Button>(dialog, "okButton")); });
-                Ui.Click(C<Button>(s, "btnColorS"));
+                Ui.Click(Ui.C<Button>(s, "btnColorS"));
                 Assert.Equal(Color.Red.ToArgb(), Settings.Default.backcolor.ToArgb());
                 Ui.WhenShown(dialog, f => Ui.Click(Ui.Get<Button>(dialog, "cancelButton")));
-                Ui.Click(C<TextBox>(s, "txtColor"));
+                Ui.Click(Ui.C<TextBox>(s, "txtColor"));
                 Assert.Equal(Color.Red.ToArgb(), Settings.Default.backcolor.ToArgb());
                 s.Close();
                 Assert.Equal(Color.Red.ToArgb(), ui.Main.BackColor.ToArgb());
@@ -235,11 +230,11 @@ namespace TEMPer232U.Tests
                 string wav = Path.Combine(ui.Dir, "alarm.wav");
                 File.WriteAllText(wav, "");
                 Ui.WhenShown(dialog, f => { Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = wav; Ui.Click(Ui.Get<Button>(dialog, "openSaveButton")); });
-                Ui.Click(C<Button>(s, "btnChoose"));
-                Assert.Equal(wav, C<TextBox>(s, "txtSound").Text);
+                Ui.Click(Ui.C<Button>(s, "btnChoose"));
+                Assert.Equal(wav, Ui.C<TextBox>(s, "txtSound").Text);
                 Assert.Equal(wav, Settings.Default.MusicUrl);
                 Ui.WhenShown(dialog, f => Ui.Click(Ui.Get<Button>(dialog, "cancelButton")));
-                Ui.Click(C<Button>(s, "btnChoose"));
+                Ui.Click(Ui.C<Button>(s, "btnChoose"));
                 Assert.Equal(wav, Settings.Default.MusicUrl);
             }
         }

@@ -86,6 +86,12 @@ namespace TEMPer232U.Tests
             throw new MissingFieldException(name);
         }
 
+        /// <summary>The control of that name anywhere in the window.</summary>
+        public static T C<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
         public static void Raise(object o, string method, EventArgs e)
         {
             o.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(o, new object[] { e });
