@@ -192,11 +192,11 @@ namespace TEMPer232U.Tests
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
                 var dialog = Ui.Get<FolderBrowserDialog>(s, "folderBrowserDialog1");
                 string picked = Directory.CreateDirectory(Path.Combine(ui.Dir, "picked")).FullName;
-                Ui.WhenShown(dialog, f => { dialog.SelectedPath = picked; Ui.Click(Ui.Get<Button>(dialog, "okButton")); });
+                Ui.Press(dialog, "okButton", () => dialog.SelectedPath = picked);
                 Ui.Click(Ui.C<Button>(s, "btn_selectFileName"));
                 Assert.Equal(picked, Ui.C<TextBox>(s, "tBx_fileName").Text);
                 Assert.Equal(picked, Settings.Default.sPath);
-                Ui.WhenShown(dialog, f => Ui.Click(Ui.Get<Button>(dialog, "cancelButton")));
+                Ui.Press(dialog, "cancelButton");
                 Ui.Click(Ui.C<Button>(s, "btn_selectFileName"));
                 Assert.Equal(picked, Settings.Default.sPath);
             }
@@ -209,10 +209,10 @@ namespace TEMPer232U.Tests
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
                 var dialog = Ui.Get<ColorDialog>(s, "colorDialog1");
-                Ui.WhenShown(dialog, f => { dialog.Color = Color.Red; Ui.Click(Ui.Get<Button>(dialog, "okButton")); });
+                Ui.Press(dialog, "okButton", () => dialog.Color = Color.Red);
                 Ui.Click(Ui.C<Button>(s, "btnColorS"));
                 Assert.Equal(Color.Red.ToArgb(), Settings.Default.backcolor.ToArgb());
-                Ui.WhenShown(dialog, f => Ui.Click(Ui.Get<Button>(dialog, "cancelButton")));
+                Ui.Press(dialog, "cancelButton");
                 Ui.Click(Ui.C<TextBox>(s, "txtColor"));
                 Assert.Equal(Color.Red.ToArgb(), Settings.Default.backcolor.ToArgb());
                 s.Close();
@@ -229,11 +229,11 @@ namespace TEMPer232U.Tests
                 var dialog = Ui.Get<OpenFileDialog>(s, "openFileDialog1");
                 string wav = Path.Combine(ui.Dir, "alarm.wav");
                 File.WriteAllText(wav, "");
-                Ui.WhenShown(dialog, f => { Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = wav; Ui.Click(Ui.Get<Button>(dialog, "openSaveButton")); });
+                Ui.Press(dialog, "openSaveButton", () => Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = wav);
                 Ui.Click(Ui.C<Button>(s, "btnChoose"));
                 Assert.Equal(wav, Ui.C<TextBox>(s, "txtSound").Text);
                 Assert.Equal(wav, Settings.Default.MusicUrl);
-                Ui.WhenShown(dialog, f => Ui.Click(Ui.Get<Button>(dialog, "cancelButton")));
+                Ui.Press(dialog, "cancelButton");
                 Ui.Click(Ui.C<Button>(s, "btnChoose"));
                 Assert.Equal(wav, Settings.Default.MusicUrl);
             }

@@ -58,6 +58,7 @@ namespace TEMPer232U.Tests
         public void Dispose()
         {
             Main.Dispose();
+            System.IO.Directory.Delete(Dir, true);
         }
 
         /// <summary>The reading the USB and serial stand-ins give from now on.</summary>
@@ -128,8 +129,8 @@ namespace TEMPer232U.Tests
             timer.Dispose();
         }
 
-        /// <summary>Once the dialog shows, does what the user does in it.</summary>
-        public static void WhenShown(CommonDialog dialog, Action<Form> act)
+        /// <summary>Once the dialog shows, does what the user does in it, then presses the button.</summary>
+        public static void Press(CommonDialog dialog, string button, Action first = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
@@ -138,7 +139,8 @@ namespace TEMPer232U.Tests
                 if (form != null && form.Visible)
                 {
                     timer.Dispose();
-                    act(form);
+                    if (first != null) first();
+                    Click(Get<Button>(dialog, button));
                 }
             };
             timer.Start();
