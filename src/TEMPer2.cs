@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.IO.Ports;
 using System.Media;
 using System.Threading;
@@ -32,7 +33,7 @@ namespace TEMPer232U
         public TEMPer2()
         {
             InitializeComponent();
-            this.BackColor = Settings.Default.backcolor;
+            SetBackColor();
             timer_read.Interval = Settings.Default.invaulTime * 1000;
             timer_read.Enabled = true;
         }
@@ -43,6 +44,18 @@ namespace TEMPer232U
         public static string LangName()
         {
             return Settings.Default.utils == 1 ? "en-US" : "zh-CHS";
+        }
+
+        /// <summary>
+        /// 背景颜色：主窗体和 MDI 区域
+        /// </summary>
+        void SetBackColor()
+        {
+            this.BackColor = Settings.Default.backcolor;
+            foreach (MdiClient client in this.Controls.OfType<MdiClient>())
+            {
+                client.BackColor = Settings.Default.backcolor;
+            }
         }
 
         private void settingToolStripMenuItem_Click(object sender, EventArgs e)
@@ -78,7 +91,7 @@ namespace TEMPer232U
         {
             if (color)
             {
-                this.BackColor = Settings.Default.backcolor;
+                SetBackColor();
                 color = false;
             }
             if (language)

@@ -216,7 +216,7 @@ namespace TEMPer232U.Tests
                 Ui.Click(Ui.C<TextBox>(s, "txtColor"));
                 Assert.Equal(Color.Red.ToArgb(), Settings.Default.backcolor.ToArgb());
                 s.Close();
-                Assert.Equal(Color.Red.ToArgb(), ui.Main.BackColor.ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), ui.Main.Controls.OfType<MdiClient>().Single().BackColor.ToArgb());
             }
         }
 

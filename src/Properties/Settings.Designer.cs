@@ -338,7 +338,7 @@ namespace TEMPer232U.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("White")]
+        [global::System.Configuration.DefaultSettingValueAttribute("AppWorkspace")]
         public global::System.Drawing.Color backcolor {
             get {
                 return ((global::System.Drawing.Color)(this["backcolor"]));
