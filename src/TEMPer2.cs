@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.IO.Ports;
+using System.Linq;
 using System.Media;
 using System.Threading;
 using System.Windows.Forms;
@@ -47,11 +47,10 @@ namespace TEMPer232U
         }
 
         /// <summary>
-        /// 背景颜色：主窗体和 MDI 区域
+        /// 背景颜色：MDI 区域
         /// </summary>
         void SetBackColor()
         {
-            this.BackColor = Settings.Default.backcolor;
             foreach (MdiClient client in this.Controls.OfType<MdiClient>())
             {
                 client.BackColor = Settings.Default.backcolor;
