@@ -172,7 +172,8 @@ namespace TEMPer232U.Tests
                     Ui.Sensor(35, 40);
                     ui.Read();
                     Tick(e, "timerAlarmEmail");
-                    Ui.Pump(() => smtp.Mails.Count == 1, 20000);
+                    // Waits for the counter, so that the send has ended before the window goes.
+                    Ui.Pump(() => Ui.C<Label>(e, "lb_allmail").Text == "1/1", 20000);
                     Assert.Equal("give an alarm...", Ui.C<Label>(e, "label_MSG").Text);
                     Assert.Contains("TEMPer232U: 35.00TEMP", smtp.Mails.Single());
                 }
