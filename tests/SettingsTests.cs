@@ -229,6 +229,8 @@ namespace TEMPer232U.Tests
                 var dialog = Ui.Get<OpenFileDialog>(s, "openFileDialog1");
                 string wav = Path.Combine(ui.Dir, "alarm.wav");
                 File.WriteAllText(wav, "");
+                // Mono's dialog otherwise opens in the folder it used last, which may be gone.
+                dialog.InitialDirectory = ui.Dir;
                 Ui.Press(dialog, "openSaveButton", () => Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = wav);
                 Ui.Click(Ui.C<Button>(s, "btnChoose"));
                 Assert.Equal(wav, Ui.C<TextBox>(s, "txtSound").Text);
