@@ -142,12 +142,21 @@ namespace TEMPer232U
         double[] ReadUart()
         {
             SerialPort port = new SerialPort(Settings.Default.portName, 9600);
+            // 传感器不回复时 0.5 秒后放弃，不卡住界面
+            port.ReadTimeout = 500;
             port.Open();
             byte[] sendCmd = { 0x01, 0x80, 0x33, 0xfe };
             byte[] receivedData = new byte[6];
             port.Write(sendCmd, 0, sendCmd.Length);
             Thread.Sleep(50);
-            port.Read(receivedData, 0, receivedData.Length);
+            try
+            {
+                port.Read(receivedData, 0, receivedData.Length);
+            }
+            catch (TimeoutException)
+            {
+                // 没有回复：这次没有读数
+            }
             port.Close();
             return receivedData[0] == 0x80 ? new[] { Raw(receivedData, 1), Raw(receivedData, 3) } : null;
         }

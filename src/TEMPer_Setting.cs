@@ -59,6 +59,8 @@ namespace TEMPer232U
             i=1;
             initSetting(sFolder);
             port = new SerialPort();
+            // A sensor that does not answer gives up the read after 0.5 s instead of hanging.
+            port.ReadTimeout = 500;
             if (Settings.Default.uart)
             {
                 port.PortName = Settings.Default.portName;
@@ -69,9 +71,16 @@ namespace TEMPer232U
                 port.Write(sendCmd, 0, sendCmd.Length);
                 // The reply is read after a fixed 50 ms wait.
                 Thread.Sleep(50);
-                port.Read(receivedData, 0, 4);
+                try
+                {
+                    port.Read(receivedData, 0, 4);
+                }
+                catch (TimeoutException)
+                {
+                    // no reply
+                }
                 // Byte 2 is only taken as the offset when the reply starts with 0x82, the command
-                // byte that was sent. Otherwise the box keeps its previous text.
+                // byte that was sent. Otherwise, or without a reply, the box keeps its previous text.
                 if (receivedData[0] == 0x82)
                 {
                     // The offset comes back as a signed byte in steps of 0.0625 degrees. A raw
@@ -232,7 +241,7 @@ namespace TEMPer232U
             }
                     if (tBx_setMaxAlart.Text.Trim() == "" || tBx_setMinAlart.Text.Trim() == "")
                     {
-                        if (Settings.Default.utils == 0)
+                        if (Settings.Default.utils == 1)
                         {
                             MessageBox.Show("You are not fill anything.");
                         }
@@ -381,9 +390,9 @@ namespace TEMPer232U
                 if (double.TryParse(cString, out d))
                 {
 
-                    // Offsets outside -8..8 are rejected before anything is sent. At the limits, 8
-                    // / 0.0625 = 128 steps and -8 gives -128 steps.
-                    if (d > 8)
+                    // The offset goes out as a signed byte of 0.0625 steps, -128..127: -8 is the
+                    // lowest, and 8 (128 steps, read back as -8) is rejected before anything is sent.
+                    if (Math.Round(d / 0.0625) > 127)
                     {
                         if (Settings.Default.utils == 1)
                         {
@@ -415,6 +424,8 @@ namespace TEMPer232U
                             port.PortName = Settings.Default.portName;
                             port.BaudRate = 9600;
                             port.Open();
+                            try
+                            {
                             // This first frame is written before the frame that carries the
                             // offset. Success is judged only from byte 3 of the reply to the
                             // second frame.
@@ -432,8 +443,8 @@ namespace TEMPer232U
                             if (Convert.ToDouble(tbx_calibration.Text.ToString()) < 0)
                             {
                                 // A negative offset goes out as its two's-complement byte. For
-                                // example, -1.0 / 0.0625 = -16, and 256 - 16 = 240 (0xF0).
-                                sendData[4] = Convert.ToByte(256 + Convert.ToSByte(Convert.ToDouble(tbx_calibration.Text.ToString()) / 0.0625));
+                                // example, -1.0 / 0.0625 = -16 goes out as 240 (0xF0).
+                                sendData[4] = (byte)Convert.ToSByte(Convert.ToDouble(tbx_calibration.Text.ToString()) / 0.0625);
                             }
                             else
                             {
@@ -444,7 +455,14 @@ namespace TEMPer232U
                             sendData[5] = 0xfe;
                             port.Write(sendData, 0, sendData.Length);
                             Thread.Sleep(50);
-                            port.Read(receivedData, 0, receivedData.Length);
+                            try
+                            {
+                                port.Read(receivedData, 0, receivedData.Length);
+                            }
+                            catch (TimeoutException)
+                            {
+                                // no reply: update faile
+                            }
                             if (receivedData[3] == 0x55)
                             {
                                 MessageBox.Show("update success");
@@ -453,7 +471,11 @@ namespace TEMPer232U
                             {
                                 MessageBox.Show("update faile");
                             }
-                            port.Close();
+                            }
+                            finally
+                            {
+                                port.Close();
+                            }
                         }
                         else
                         {
@@ -483,7 +505,7 @@ namespace TEMPer232U
 
                                 if (Convert.ToDouble(tbx_calibration.Text.ToString()) < 0)
                                 {
-                                    iData[5] = Convert.ToByte(256 + Convert.ToSByte(Convert.ToDouble(tbx_calibration.Text.ToString()) / 0.0625));
+                                    iData[5] = (byte)Convert.ToSByte(Convert.ToDouble(tbx_calibration.Text.ToString()) / 0.0625);
                                 }
                                 else
                                 {
@@ -606,6 +628,9 @@ namespace TEMPer232U
             {
                
                 ClearCurveData();
+                // The limit boxes show the saved limits in the new unit.
+                tBx_setMaxAlart.Text = Convert.ToInt32(Settings.Default.maxAlart).ToString();
+                tBx_setMinAlart.Text = Convert.ToInt32(Settings.Default.minAlart).ToString();
             }
             else
             {
@@ -622,6 +647,8 @@ namespace TEMPer232U
             if (isload)
             {
                 ClearCurveData();
+                tBx_setMaxAlart.Text = (Convert.ToInt32(Settings.Default.maxAlart * 1.8 + 32)).ToString();
+                tBx_setMinAlart.Text = (Convert.ToInt32(Settings.Default.minAlart * 1.8 + 32)).ToString();
             }
             else
             {
@@ -775,7 +802,7 @@ namespace TEMPer232U
                 reg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);//获取开机启动注册表对象
                 if (reg == null) reg = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 if (isAutoRun) reg.SetValue(Name, fileName);
-                else reg.SetValue(Name, false);
+                else reg.DeleteValue(Name, false);
             }
             catch (Exception ex)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using TEMPer232U;
 using TEMPer232U.Properties;
@@ -28,6 +29,16 @@ namespace TEMPer232U.Tests
                 ui.Read();
                 Assert.Equal(21.5, TEMPer2.vsensor.Temperature);
                 Assert.Equal(40, TEMPer2.vsensor.HUM);
+                // A sensor that does not answer: no offset shown, "update faile", no reading.
+                Settings.Default.portName = "/dev/ptmx";
+                var silent = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
+                Assert.Equal("", Ui.C<TextBox>(silent, "tbx_calibration").Text);
+                Ui.C<TextBox>(silent, "tbx_calibration").Text = "1";
+                ui.Answering(() => Ui.Click(Ui.C<Button>(silent, "btn_applyCalibration")));
+                Assert.Equal("update faile", ui.Messages.Last());
+                int lines = ui.Log.Length;
+                ui.Read();
+                Assert.Equal(lines, ui.Log.Length);
             }
         }
     }

@@ -88,6 +88,11 @@ namespace TEMPer232U.Tests
                 Assert.Equal(30, Settings.Default.maxAlart, 6);
                 Assert.Equal(10, Settings.Default.minAlart, 6);
                 Assert.True(Settings.Default.IsStartAlart);
+                // After a unit change the boxes show the limits in the new unit.
+                Ui.C<RadioButton>(s, "radioButton_centigrade").Checked = true;
+                Assert.Equal(new[] { "30", "10" }, new[] { max.Text, min.Text });
+                ui.Answering(() => Ui.Click(Ui.C<Button>(s, "btn_setting_OK")));
+                Assert.Equal(30, Settings.Default.maxAlart, 6);
             }
         }
 
@@ -98,12 +103,12 @@ namespace TEMPer232U.Tests
             {
                 var s = ui.Open<TEMPer_Setting>("settingToolStripMenuItem");
                 var box = Ui.C<TextBox>(s, "tbx_calibration");
-                foreach (var typed in new[] { "9", "abc", "1.5" })
+                foreach (var typed in new[] { "9", "abc", "-0.01", "1.5" })
                 {
                     box.Text = typed;
                     ui.Answering(() => Ui.Click(Ui.C<Button>(s, "btn_applyCalibration")));
                 }
-                Assert.Equal(new[] { "The digit must between 8 and -8.", "Please enter a number.", "Succeed" }, ui.Messages);
+                Assert.Equal(new[] { "The digit must between 8 and -8.", "Please enter a number.", "Succeed", "Succeed" }, ui.Messages);
                 Assert.Equal(24, EvleNo.Offset);
                 Assert.Equal(1.5, Settings.Default.TCalibration);
                 Assert.True(TEMPer2.Cal);
@@ -166,7 +171,7 @@ namespace TEMPer232U.Tests
                 Ui.C<CheckBox>(s, "checkBox1").Checked = false;
                 Assert.False(Settings.Default.systemStar);
                 run = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
-                Assert.Equal("False", run.GetValue(exe));
+                Assert.Null(run.GetValue(exe));
             }
         }
 
