@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Net.Mail;
 using System.Net;
+using System.Security.Cryptography;
+using System.Text;
 using TEMPer232U.Properties;
 using TEMPer232U.ClassModle;
 
@@ -114,20 +116,22 @@ namespace TEMPer232U
                 smtpclient.Credentials = new System.Net.NetworkCredential(str_sendaddress, str_sendpassword);//如果verifying user credentials ,那么就需要用这个方法
                 // 发送邮件
                 smtpclient.Send(mail);
+                smtpclient.Dispose();
                 // ii counts mails sent and jj counts failures; every exception during the send
                 // counts as a failure and is not shown to the user.
-                ii += 1;
+                Interlocked.Increment(ref ii);
             }
             catch (SmtpException)
             {
-                jj += 1;
+                Interlocked.Increment(ref jj);
             }
             catch (Exception)
             {
-                jj += 1;
+                Interlocked.Increment(ref jj);
             }
             finally
             {
+                mail.Dispose();
                 //newThread中调用标签控件时，需要使用委托代理。
                 ChangeText c = new ChangeText(lblText);
                 // SendMail runs on a worker thread, so the label is updated through Invoke on the
@@ -168,7 +172,7 @@ namespace TEMPer232U
             if (emialbool)
             {
                 Properties.Settings.Default.fromemail=tbx_sendEMailName.Text.Trim();
-                Properties.Settings.Default.fromemailpassword=tbx_sendEMailPassword.Text.Trim();
+                Properties.Settings.Default.fromemailpassword=protectPassword(tbx_sendEMailPassword.Text.Trim());
                 Properties.Settings.Default.toemail2=tbx_receviceEmailName2.Text.Trim();
                 Settings.Default.toemail = tbx_receviceEmailName.Text.Trim();
                 Settings.Default.mailpop3smtp = textBox5.Text.Trim();
@@ -200,13 +204,33 @@ namespace TEMPer232U
         }
         
 
+        #region 邮箱密码加密保存
+        // The password is saved encrypted for the current Windows user (DPAPI).
+        private static string protectPassword(string password)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+        private static string unprotectPassword(string saved)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(saved), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                // saved before it was encrypted
+                return saved;
+            }
+        }
+        #endregion
+
         /// <summary>
         /// 对邮件备份初始化
         /// </summary>
         public void initemail()
         {
             tbx_sendEMailName.Text = Settings.Default.fromemail;//发件人邮箱
-            tbx_sendEMailPassword.Text = Settings.Default.fromemailpassword;
+            tbx_sendEMailPassword.Text = unprotectPassword(Settings.Default.fromemailpassword);
             tbx_receviceEmailName.Text = Settings.Default.toemail;//收件人邮箱
             tbx_receviceEmailName2.Text = Settings.Default.toemail2;//收件人邮箱2
             textBox5.Text = Settings.Default.mailpop3smtp;//邮箱后缀
@@ -279,7 +303,7 @@ namespace TEMPer232U
             //加载备份的邮箱数据
             initemail();
             tbx_sendEMailName.Text = Settings.Default.fromemail;//发件人邮箱
-            tbx_sendEMailPassword.Text = Settings.Default.fromemailpassword;
+            tbx_sendEMailPassword.Text = unprotectPassword(Settings.Default.fromemailpassword);
             tbx_receviceEmailName.Text = Settings.Default.toemail;//收件人邮箱
             tbx_receviceEmailName2.Text = Settings.Default.toemail2;//收件人邮箱2
             textBox5.Text = Settings.Default.mailpop3smtp;//邮箱后缀

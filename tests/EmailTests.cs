@@ -69,6 +69,8 @@ namespace TEMPer232U.Tests
                 Assert.Equal("me", Settings.Default.fromemail);
                 Assert.Equal("mail.devicemaker.example", Settings.Default.popsmtp);
                 Assert.Equal("you@devicemaker.example", Settings.Default.toemail);
+                Assert.NotEqual("pw", Settings.Default.fromemailpassword);
+                Assert.Equal("pw", Ui.C<TextBox>(e, "tbx_sendEMailPassword").Text);
                 foreach (var bad in new[] { "tbx_receviceEmailName", "tbx_sendEMailPassword" })
                 {
                     Ui.C<CheckBox>(e, "checkBox_Emailenable").Checked = true;
@@ -132,11 +134,14 @@ namespace TEMPer232U.Tests
                 ui.Read();
                 var e = ui.Open<Email>("emailToolStripMenuItem");
                 var count = Ui.C<Label>(e, "lb_allmail");
-                Tick(e, "timer1by1Email");
-                Ui.Pump(() => count.Text == "0/1", 20000);
-                Assert.Equal("0/1", count.Text);
                 using (var smtp = new SmtpSink())
                 {
+                    // A sender typed as a whole address makes a malformed address: a failed send.
+                    Ui.C<TextBox>(e, "tbx_sendEMailName").Text = "me@devicemaker.example";
+                    Tick(e, "timer1by1Email");
+                    Ui.Pump(() => count.Text == "0/1", 20000);
+                    Assert.Equal("0/1", count.Text);
+                    Ui.C<TextBox>(e, "tbx_sendEMailName").Text = "me";
                     Tick(e, "timer1by1Email");
                     Ui.Pump(() => count.Text == "1/2", 20000);
                     Assert.Equal("1/2", count.Text);
