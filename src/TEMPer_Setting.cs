@@ -41,7 +41,7 @@ namespace TEMPer232U
 
 
         
-         int i=0;
+         int loadingLanguage=0;
 
 
 
@@ -54,9 +54,10 @@ namespace TEMPer232U
         public bool isload=false;
         private void TEMPer_Setting_Load(object sender, EventArgs e)
         {
-            // i = 1 lets the CheckedChanged that checkedLanguage raises during Load pass without
-            // switching language. The handler then resets i to 0, so later clicks do switch.
-            i=1;
+            // loadingLanguage = 1 lets the CheckedChanged that checkedLanguage raises during Load
+            // pass without switching language. The handler then resets it to 0, so later clicks do
+            // switch.
+            loadingLanguage=1;
             initSetting(sFolder);
             port = new SerialPort();
             // A sensor that does not answer gives up the read after 0.5 s instead of hanging.
@@ -89,13 +90,13 @@ namespace TEMPer232U
                     if (receivedData[2] > 0x7f)
                     {
                         int temp = 256 - receivedData[2];
-                        tbx_calibration.Text = Convert.ToDouble(-1 * temp * 0.0625).ToString();
+                        tbx_calibration.Text = (-1 * temp * 0.0625).ToString();
                     }
                     else
                     {
                         // A raw value of 0x7F or below is positive, so 0x10 (16) gives 16 * 0.0625
                         // = 1.0.
-                        tbx_calibration.Text = Convert.ToDouble(receivedData[2] * 0.0625).ToString();
+                        tbx_calibration.Text = (receivedData[2] * 0.0625).ToString();
                     }
                 }
                 port.Close();
@@ -696,9 +697,9 @@ namespace TEMPer232U
         {
             if (this.rdlan1.Checked)
             {
-                // While i is 1 this change comes from Load and is ignored. Otherwise the window
-                // switches to Chinese, stores utils = 0, flags TEMPer2.language and closes.
-                if (i != 1)
+                // While loadingLanguage is 1 this change comes from Load and is ignored. Otherwise
+                // the window switches to Chinese, stores utils = 0, flags TEMPer2.language and closes.
+                if (loadingLanguage != 1)
                 {
                     CloseForm();
                     SetLanguage.SetLang("zh-CHS", this, typeof(TEMPer_Setting));
@@ -709,7 +710,7 @@ namespace TEMPer232U
                 }
                 else
                 {
-                    i = 0;
+                    loadingLanguage = 0;
                 }
             }
         }
@@ -719,7 +720,7 @@ namespace TEMPer232U
             if (this.rdlan2.Checked)
             {
                 // Same guard as the Chinese button. English stores utils = 1.
-                if (i != 1)
+                if (loadingLanguage != 1)
                 {
                     CloseForm();
                     SetLanguage.SetLang("en-US", this, typeof(TEMPer_Setting));
@@ -731,7 +732,7 @@ namespace TEMPer232U
                 }
                 else
                 {
-                    i = 0;
+                    loadingLanguage = 0;
                 }
             }
         }
