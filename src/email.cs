@@ -45,7 +45,7 @@ namespace TEMPer232U
          /// </summary>
          /// <param name="i">输入框的值</param>
          /// <returns>转换为秒单位</returns>
-        private int returnIntervalAllMs(int i)
+        private int returnIntervalAllSeconds(int i)
         {
             int j = 0;
             if (i <= 60)
@@ -317,10 +317,10 @@ namespace TEMPer232U
             hScrollBar_EmailInterval.Value = Settings.Default.Email_hScrollBar;
             hScrollBar2EmailTimerInterval();      
             // Maximum is set before Value because a ProgressBar throws if Value is above Maximum.
-            progressBar_emailRemain.Maximum = returnIntervalAllMs(Settings.Default.Email_hScrollBar);
-            progressBar_emailRemain.Value = returnIntervalAllMs(Settings.Default.Email_hScrollBar);
+            progressBar_emailRemain.Maximum = returnIntervalAllSeconds(Settings.Default.Email_hScrollBar);
+            progressBar_emailRemain.Value = returnIntervalAllSeconds(Settings.Default.Email_hScrollBar);
             hScrollBar_EmailInterval.Value = Settings.Default.Email_hScrollBar;
-            label_Remain.Text = returnIntervalAllMs(Settings.Default.Email_hScrollBar).ToString();
+            label_Remain.Text = returnIntervalAllSeconds(Settings.Default.Email_hScrollBar).ToString();
 
 
             //enable  emailEnable
@@ -454,8 +454,8 @@ namespace TEMPer232U
             hScrollBar2EmailTimerInterval();
         }
         /// <summary>
-        /// This uses the same encoding as returnIntervalAllMs, but the result is in milliseconds
-        /// for the timers. The largest value, 180, gives 60 h = 216,000,000 ms, which still fits in
+        /// This uses the same encoding as returnIntervalAllSeconds, but the result is in
+        /// milliseconds for the timers. The largest value, 180, gives 60 h = 216,000,000 ms, which still fits in
         /// an int. Both send timers always get the same interval.
         /// </summary>
         private void hScrollBar2EmailTimerInterval()
@@ -495,7 +495,6 @@ namespace TEMPer232U
         private void timer1by1Email_Tick(object sender, EventArgs e)
         {
             bool emialbool = checkEmailInputInfo();
-            bool languagebool = TEMPer2.language;
             if (emialbool)
             {
                 // Each send runs on a new background thread so a slow SMTP server does not freeze
@@ -650,7 +649,7 @@ namespace TEMPer232U
             else if (hScrollBar_EmailInterval.Value > 120 && hScrollBar_EmailInterval.Value <= 180)
             {
                 i = (hScrollBar_EmailInterval.Value - 120) * 1000 * 60 * 60;
-                return (hScrollBar_EmailInterval.Value - 120) * 1000 * 60 * 60;
+                return i;
             }
             return 0;
         }
