@@ -34,7 +34,7 @@ namespace TEMPer232U.Tests
             if (setup != null) setup();
             Main = new TEMPer2();
             Main.Show();
-            // Readings are taken by Read(), one a call; J0 lets the timer take them.
+            // Readings are taken by Read(), one a call; the main-window test lets the timer take them.
             Timer.Enabled = false;
             Pump(() => false, 100);
         }
