@@ -142,23 +142,30 @@ namespace TEMPer232U
         double[] ReadUart()
         {
             SerialPort port = new SerialPort(Settings.Default.portName, 9600);
-            // 传感器不回复时 0.5 秒后放弃，不卡住界面
-            port.ReadTimeout = 500;
             port.Open();
             byte[] sendCmd = { 0x01, 0x80, 0x33, 0xfe };
             byte[] receivedData = new byte[6];
             port.Write(sendCmd, 0, sendCmd.Length);
             Thread.Sleep(50);
+            ReadReply(port, receivedData);
+            port.Close();
+            return receivedData[0] == 0x80 ? new[] { Raw(receivedData, 1), Raw(receivedData, 3) } : null;
+        }
+
+        /// <summary>
+        /// 读串口回复：传感器 0.5 秒内不回复时放弃，不卡住界面，data 保持原样
+        /// </summary>
+        public static void ReadReply(SerialPort port, byte[] data)
+        {
+            port.ReadTimeout = 500;
             try
             {
-                port.Read(receivedData, 0, receivedData.Length);
+                port.Read(data, 0, data.Length);
             }
             catch (TimeoutException)
             {
-                // 没有回复：这次没有读数
+                // 没有回复
             }
-            port.Close();
-            return receivedData[0] == 0x80 ? new[] { Raw(receivedData, 1), Raw(receivedData, 3) } : null;
         }
 
         static double Raw(byte[] data, int at)

@@ -60,8 +60,6 @@ namespace TEMPer232U
             loadingLanguage=1;
             initSetting(sFolder);
             port = new SerialPort();
-            // A sensor that does not answer gives up the read after 0.5 s instead of hanging.
-            port.ReadTimeout = 500;
             if (Settings.Default.uart)
             {
                 port.PortName = Settings.Default.portName;
@@ -72,14 +70,8 @@ namespace TEMPer232U
                 port.Write(sendCmd, 0, sendCmd.Length);
                 // The reply is read after a fixed 50 ms wait.
                 Thread.Sleep(50);
-                try
-                {
-                    port.Read(receivedData, 0, 4);
-                }
-                catch (TimeoutException)
-                {
-                    // no reply
-                }
+                // A sensor that does not answer gives up the read after 0.5 s instead of hanging.
+                TEMPer2.ReadReply(port, receivedData);
                 // Byte 2 is only taken as the offset when the reply starts with 0x82, the command
                 // byte that was sent. Otherwise, or without a reply, the box keeps its previous text.
                 if (receivedData[0] == 0x82)
@@ -456,14 +448,7 @@ namespace TEMPer232U
                             sendData[5] = 0xfe;
                             port.Write(sendData, 0, sendData.Length);
                             Thread.Sleep(50);
-                            try
-                            {
-                                port.Read(receivedData, 0, receivedData.Length);
-                            }
-                            catch (TimeoutException)
-                            {
-                                // no reply: update faile
-                            }
+                            TEMPer2.ReadReply(port, receivedData);
                             if (receivedData[3] == 0x55)
                             {
                                 MessageBox.Show("update success");
