@@ -455,8 +455,8 @@ namespace TEMPer232U
         }
         /// <summary>
         /// This uses the same encoding as returnIntervalAllSeconds, but the result is in
-        /// milliseconds for the timers. The largest value, 180, gives 60 h = 216,000,000 ms, which still fits in
-        /// an int. Both send timers always get the same interval.
+        /// milliseconds for the timers. The largest value, 180, gives 60 h = 216,000,000 ms, which
+        /// still fits in an int. Both send timers always get the same interval.
         /// </summary>
         private void hScrollBar2EmailTimerInterval()
         {
